@@ -84,6 +84,11 @@ namespace UnityEngine {
 			Step ();
 		}
 
+		/// <summary>The objects active in the scene, kept ones included.</summary>
+		public static List<GameObject> Active () {
+			return objects.FindAll (o => o.activeInHierarchy);
+		}
+
 		public static bool quit {
 			get { return Application.quit; }
 		}
