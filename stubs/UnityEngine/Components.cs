@@ -126,7 +126,8 @@ namespace UnityEngine {
 				return;
 			if (delay > 0) {
 				delay -= step;
-				if (delay > 1e-9)
+				// A delay that ends within a sample of this frame starts the sound in it.
+				if (delay > 1.0 / clip.frequency)
 					return;
 				step = -delay;
 				delay = 0;
