@@ -205,8 +205,9 @@ public static class Scenes {
 		Text (Make ("Level Number", Make ("Top Panel", complete, 0, 12, -1), 0, 0, 0), "");
 		GameObject left = Make ("Left Panel", complete, -20, -0.2f, -1), right = Make ("Right Panel", complete, 20, -0.2f, -1);
 		for (int i = 1; i <= rewards[level]; i++) {
-			Paint (Make ("Shadow " + i, left, (i - 1) % 8 * 0.5f - 1.75f, 1 - (i - 1) / 8 * 0.5f, 0), "Gem Shadow").enabled = false;
-			Paint (Make ("Gem " + i, left, (i - 1) % 8 * 0.5f - 1.75f, 1 - (i - 1) / 8 * 0.5f, -0.1f), "Gem").enabled = false;
+			float x = (i - 1) % 8 * 0.5f - 1.75f, y = 1 - (i - 1) / 8 * 0.5f;
+			Paint (Make ("Shadow " + i, left, x, y, 0), "Gem Shadow").enabled = false;
+			Paint (Make ("Gem " + i, left, x, y, -0.1f), "Gem").enabled = false;
 		}
 		Text (Make ("Mistake No.", right, 0, 1, 0), "");
 		Paint (Make ("Big Gem Icon", right, 0, 0, 0), "Big Gem").gameObject.AddComponent<BigGemScript> ();

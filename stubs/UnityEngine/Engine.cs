@@ -23,7 +23,7 @@ namespace UnityEngine {
 		internal static List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>> ();
 		static List<Routine> routines = new List<Routine> ();
 		static List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>> ();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo> ();
 		static GameObject pointer, hovered;
 		internal static double now;
 		internal static int width, height, pressed = -1;
@@ -184,7 +184,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Send (Component c, string message) {
-			string key = c.GetType ().FullName + "." + message;
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string> (c.GetType (), message);
 			MethodInfo m;
 			if (!methods.TryGetValue (key, out m))
 				methods[key] = m = c.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
