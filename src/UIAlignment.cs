@@ -26,8 +26,8 @@ public class UIAlignment : MonoBehaviour
 		transform.FindChild("Corner Lines").transform.position = camera.ViewportToWorldPoint(corner);
 		transform.FindChild("Info Box 1").transform.position = camera.ViewportToWorldPoint(box1);
 		transform.FindChild("Info Box 2").transform.position = camera.ViewportToWorldPoint(box2);
-		transform.FindChild("Level Name").transform.position = camera.ViewportToWorldPoint(logo);
-		transform.FindChild("Logo").transform.position = camera.ViewportToWorldPoint(levelName);
+		transform.FindChild("Level Name").transform.position = camera.ViewportToWorldPoint(levelName);
+		transform.FindChild("Logo").transform.position = camera.ViewportToWorldPoint(logo);
 
 		SetCameraDistance ();
 	}

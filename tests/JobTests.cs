@@ -115,7 +115,8 @@ public class JobTests : Player {
 		Assert.Equal ("0", Text ("Mistakes Text"));
 		Assert.Equal ("Level 01", Text ("Level Name"));
 		Assert.Equal ("(9.79, 5.02, -0.01)", Find ("Score Text").transform.position.ToString ());
-		Assert.Equal ("(-9.86, -5.67, 0)", Find ("Level Name").transform.position.ToString ());
+		Assert.Equal ("(8.71, -5.14, 0)", Find ("Level Name").transform.position.ToString ());
+		Assert.Equal ("(-9.86, -5.67, 0)", Find ("Logo").transform.position.ToString ());
 	}
 
 	[Fact]
