@@ -17,7 +17,7 @@ public class HexSaveSlot : MonoBehaviour
 	public void SetPercentage ()
 	{
 		// The cast truncates: 257 gems gives 50%, and 513 gives 99%.
-		int saveSlotPercentage = (int)((float)PlayerPrefs.GetInt (slot.ToString () + "-NumberOfGemsPLUS", 0) / (514) * 100);
+		int saveSlotPercentage = (int)((float)PlayerPrefs.GetInt (slot.ToString () + "-NumberOfGemsPLUS", 0) / 514 * 100);
 		GameObject.Find ("Percentage " + slot.ToString ()).GetComponent<TextMesh> ().text = saveSlotPercentage.ToString () + "%";
 	}
 

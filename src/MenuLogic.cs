@@ -164,7 +164,7 @@ public class MenuLogic : MonoBehaviour {
 		}
 
 		//IF YOU HAVE 514 GEMS
-		if(PlayerPrefs.GetInt(gameManager.currentSaveSlot + "-NumberOfGemsPLUS".ToString()) >= 514)
+		if(PlayerPrefs.GetInt(gameManager.currentSaveSlot + "-NumberOfGemsPLUS") >= 514)
 		{
 			if(steamManagerInstance != null)
 			{
