@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules and branches that the jobs rest on.</summary>
+/// <summary>The rules and branches that the features rest on.</summary>
 public class RuleTests : Player {
 
 	// Level 13 awards 11 gems.

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of the plan, played from the start command's scenes.</summary>
-public class JobTests : Player {
+/// <summary>The game played from the start command's scenes, one feature a test.</summary>
+public class PlayTests : Player {
 
 	[Fact]
 	public void StartLoadsTheMenuStartsTheMusicAndFadesIn () {
